@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -10,8 +11,7 @@ namespace UnityEngine
     {
         public static T FindObjectOfType<T>() where T : Component
         {
-            GameObject found = GameObject.all.Find(g => g.activeSelf && g.GetComponent<T>() != null);
-            return found?.GetComponent<T>();
+            return GameObject.all.Where(g => g.activeSelf).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
         }
     }
 
