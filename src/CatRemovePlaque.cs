@@ -210,7 +210,7 @@ public class CatRemovePlaque : MonoBehaviour
     {
         Debug.Log("hoorayyyy");
         yield return new WaitForSeconds(2);
-        FindObjectOfType<MinigameManager>().hasRemovedPlaque = true;
+        FindObjectOfType<MinigameManager>().hasRemovedPlaque = false;
         FindObjectOfType<MinigameManager>().placeNewPlaque();
         FindObjectOfType<MinigameManager>().EndMinigame(false);
         FindObjectOfType<MinigameManager>().MinigameTriggerFinished(1);

@@ -33,7 +33,7 @@ public class MinigameTests
     {
         Assert.Contains("Plaque off\nScrewdriver on\nScrew1 off\nScrew2 off\nScrew3 off\nScrew4 off\n", Play("screwdriver removed", ""));
         Assert.Equal("hoorayyyy\nMinigame off\nPlaque on\nScrewdriver on\nScrew1 on\nScrew2 on\nScrew3 on\nScrew4 on\n"
-            + "Trigger0 on\nTrigger1 off\nNewPlaque on\nhasRemovedPlaque True\n", Play("screwdriver removed", "0\n2\n2\n2\n"));
+            + "Trigger0 on\nTrigger1 off\nNewPlaque on\nhasRemovedPlaque False\n", Play("screwdriver removed", "0\n2\n2\n2\n"));
     }
 
     [Fact]
