@@ -79,6 +79,7 @@ public class CatRemovePlaque : MonoBehaviour
             {
 
 
+                canClick = false;
                 onScrew++;
                 anim_hand.SetBool("isScrew1", true);
 

@@ -47,5 +47,6 @@ public class MinigameTests
     public void AClickDuringTheHandAnimationCountsForNothing()
     {
         Assert.Contains("Screw1 off\nScrew2 on\n", Play("screwdriver", "0\n0.5\n"));
+        Assert.StartsWith("woooowwww\nMinigame off\nPlaque on\nScrewdriver off\nScrew1 on\nScrew2 on\n", Play("", "0\n0.5\n"));
     }
 }
