@@ -162,7 +162,10 @@ public class CatRemovePlaque : MonoBehaviour
                 anim_hand.SetBool("isScrew1", false);
                 anim_hand.SetBool("isRightSide", true);
 
-                screws[onScrew - 1].SetActive(true);
+                if (hasScrewdriver)
+                {
+                    screws[onScrew - 1].SetActive(true);
+                }
 
                 break;
             case 2:
