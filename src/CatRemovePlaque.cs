@@ -14,12 +14,12 @@ public class CatRemovePlaque : MonoBehaviour
     private bool hasScrewdriver;
     public GameObject screwDriver;
     public GameObject plaque;
-    private bool hasRemovedPlauqe;
+    private bool hasRemovedPlaque;
 
     private void Start()
     {
         hasScrewdriver = GameObject.Find("MinigameManager").GetComponent<MinigameManager>().hasScrewdriver;
-        hasRemovedPlauqe = GameObject.Find("MinigameManager").GetComponent<MinigameManager>().hasRemovedPlaque;
+        hasRemovedPlaque = GameObject.Find("MinigameManager").GetComponent<MinigameManager>().hasRemovedPlaque;
 
         if (!hasScrewdriver)
         {
@@ -28,7 +28,7 @@ public class CatRemovePlaque : MonoBehaviour
 
         // When the cover is already off, the cover and all screws start hidden and clicks restore
         // them one by one.
-        if (hasRemovedPlauqe)
+        if (hasRemovedPlaque)
         {
             plaque.SetActive(false);
             foreach (GameObject g in screws)
@@ -51,7 +51,7 @@ public class CatRemovePlaque : MonoBehaviour
                 onScrew++;
                 if (onScrew == 1)
                 {
-                    if (hasRemovedPlauqe)
+                    if (hasRemovedPlaque)
                     {
                         // The cover reappears on the first click so the screws go back into a
                         // visible cover.
@@ -87,7 +87,7 @@ public class CatRemovePlaque : MonoBehaviour
 
             // Chooses the path from the state read in Start: with the cover on, screws come out;
             // with it off, they go back in.
-            if (!hasRemovedPlauqe)
+            if (!hasRemovedPlaque)
             {
                 StartCoroutine(waitAMinute());
 
